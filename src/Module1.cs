@@ -698,6 +698,8 @@ namespace MySQL.Grt.Db {
             /// <remarks>0x12</remarks>
             GeneratedStorageType = 0x12, 
         }
+        public unsafe MySQLTableColumnsListWrapper(MySQLTableColumnsListBE* inner) : base(inner) {
+        }
         public unsafe MySQLTableColumnsListBE* get_unmanaged_object() {
             // The cast selects the inner field inherited from ListModelWrapper.
             return ((MySQLTableColumnsListBE*)(((ListModelWrapper)this).inner));
