@@ -102,8 +102,6 @@ bool MySQLSchemaEditorWrapper_refactor_possible(SchemaEditor* e) {
     return false;
 }
 void MySQLSchemaEditorWrapper_refactor_catalog(SchemaEditor* e) {
-    if (e->old_name == e->name)
-        return;
     for (auto& reference : e->references)
         if (e->uses_old_name(reference))
             reference = e->name + reference.substr(e->old_name.size());
