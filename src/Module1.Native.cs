@@ -28,17 +28,17 @@ internal partial class Module1 {
     internal static int ExitHooksRegistered;
     internal static int ExitInProgressFlag;
     internal static bool IsInitialized;
-    internal static d.Progress RegistrationProgress;
-    internal static d.Progress StartupProgress;
-    internal static d.Progress TeardownProgress;
-    internal static d.Progress UnloadProgress;
+    internal static CrtImplementationDetails.Progress RegistrationProgress;
+    internal static CrtImplementationDetails.Progress StartupProgress;
+    internal static CrtImplementationDetails.Progress TeardownProgress;
+    internal static CrtImplementationDetails.Progress UnloadProgress;
     internal static bool CrtInitialized;
     internal static int LoadedModuleCount;
 
     [ModuleInitializer]
     [SecurityCritical]
     internal static unsafe void StartModule() {
-        d.LanguageSupport languageSupport;
+        CrtImplementationDetails.LanguageSupport languageSupport;
         AllocateNativeHandle(&languageSupport);
         try {
             LoadNativeModule(&languageSupport);
@@ -47,7 +47,7 @@ internal partial class Module1 {
         }
     }
     [SecurityCritical]
-    internal static unsafe void InitializeNativeModule(d.LanguageSupport* languageSupport) {
+    internal static unsafe void InitializeNativeModule(CrtImplementationDetails.LanguageSupport* languageSupport) {
         FailDefaultAppDomainInit(languageSupport);
         SetLoadErrorMessage((NativeGCHandleSlot*)languageSupport, "The C++ module failed to load during appdomain initialization.\n");
         _initatexit_app_domain();
@@ -178,7 +178,7 @@ internal enum __scrt_native_startup_state {
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct NativeGCHandleSlot {
 }
-namespace d {
+namespace CrtImplementationDetails {
     [NativeCppClass()]
     [StructLayout(LayoutKind.Sequential)]
     internal struct LanguageSupport {

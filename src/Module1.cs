@@ -260,16 +260,16 @@ internal partial class Module1 {
         return (1);
     }
     internal static void ThrowNestedLoadFailure(Exception innerException, Exception nestedException) {
-        throw (new d.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException));
+        throw (new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException));
     }
     internal static void ThrowModuleLoadFailure(string errorMessage) {
-        throw (new d.ModuleLoadException(errorMessage));
+        throw (new CrtImplementationDetails.ModuleLoadException(errorMessage));
     }
     internal static void ThrowModuleLoadFailure(string errorMessage, Exception innerException) {
-        throw (new d.ModuleLoadException(errorMessage, innerException));
+        throw (new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException));
     }
     internal static void RegisterUninitializeHandler(EventHandler handler) {
-        d.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool __scrt_is_safe_for_managed_code() {
@@ -311,19 +311,19 @@ internal partial class Module1 {
         IsInitialized = false;
     }
     internal static void ClearRegistrationProgress() {
-        RegistrationProgress = default(d.Progress);
+        RegistrationProgress = default(CrtImplementationDetails.Progress);
     }
     internal static void ClearStartupProgress() {
-        StartupProgress = default(d.Progress);
+        StartupProgress = default(CrtImplementationDetails.Progress);
     }
     internal static void ClearTeardownProgress() {
-        TeardownProgress = default(d.Progress);
+        TeardownProgress = default(CrtImplementationDetails.Progress);
     }
     internal static void ClearUnloadProgress() {
-        UnloadProgress = default(d.Progress);
+        UnloadProgress = default(CrtImplementationDetails.Progress);
     }
     [SecuritySafeCritical]
-    internal static unsafe void FailDefaultAppDomainInit(d.LanguageSupport* languageSupport) {
+    internal static unsafe void FailDefaultAppDomainInit(CrtImplementationDetails.LanguageSupport* languageSupport) {
         // The message is set first, so a failure while setting up the default domain is reported
         // with it.
         SetLoadErrorMessage((NativeGCHandleSlot*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
@@ -331,7 +331,7 @@ internal partial class Module1 {
     }
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void RegisterUnloadEvents(d.LanguageSupport* languageSupport) {
+    internal static unsafe void RegisterUnloadEvents(CrtImplementationDetails.LanguageSupport* languageSupport) {
         // The message is set first, so a failure while registering the exit handler is reported
         // with it.
         SetLoadErrorMessage((NativeGCHandleSlot*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
@@ -376,7 +376,7 @@ internal partial class Module1 {
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [SecurityCritical()]
     [DebuggerStepThrough()]
-    internal static unsafe void HandleUnloadFailure(d.LanguageSupport* languageSupport, Exception innerException) {
+    internal static unsafe void HandleUnloadFailure(CrtImplementationDetails.LanguageSupport* languageSupport, Exception innerException) {
         try {
             // This undoes the increment made in LoadNativeModule. Any exception raised during this
             // cleanup is rethrown together with the original load failure, so neither is lost.
@@ -392,18 +392,18 @@ internal partial class Module1 {
         }
     }
     [SecurityCritical()]
-    internal static unsafe d.LanguageSupport* AllocateNativeHandle(d.LanguageSupport* languageSupport) {
+    internal static unsafe CrtImplementationDetails.LanguageSupport* AllocateNativeHandle(CrtImplementationDetails.LanguageSupport* languageSupport) {
         AllocGCHandle((NativeGCHandleSlot*)languageSupport);
         return (languageSupport);
     }
     [SecurityCritical()]
-    internal static unsafe void FreeNativeHandle(d.LanguageSupport* languageSupport) {
+    internal static unsafe void FreeNativeHandle(CrtImplementationDetails.LanguageSupport* languageSupport) {
         FreeGCHandle((NativeGCHandleSlot*)languageSupport);
     }
     [SecurityCritical()]
     [DebuggerStepThrough()]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static unsafe void LoadNativeModule(d.LanguageSupport* languageSupport) {
+    internal static unsafe void LoadNativeModule(CrtImplementationDetails.LanguageSupport* languageSupport) {
         // The increment sits in the finally block of an empty try inside a constrained region, so
         // it cannot be cut off halfway. The counted flag records that it happened, and the catch
         // blocks undo the count through HandleUnloadFailure only when it did.
@@ -471,8 +471,8 @@ internal partial class Module1 {
     }
     [DebuggerStepThrough()]
     internal static System.ModuleHandle GetThisModuleHandle() {
-        // d.ThisModule is used only to locate this module's handle.
-        return (typeof(d.ThisModule).Module.ModuleHandle);
+        // CrtImplementationDetails.ThisModule is used only to locate this module's handle.
+        return (typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle);
     }
     [DebuggerStepThrough()]
     [SecurityCritical()]

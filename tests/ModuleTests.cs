@@ -49,14 +49,14 @@ public unsafe class ModuleTests {
         Assert.True(Module1.HasExitHandle());
         Assert.Equal(2, Module1.InitializationDepth);
         Assert.True(Module1.__onexitbegin_m != null && Module1.__onexitbegin_app_domain != null);
-        Assert.Contains((EventHandler)Module1.OnProcessExit, d.ModuleUninitializer._ModuleUninitializer.handlers);
+        Assert.Contains((EventHandler)Module1.OnProcessExit, CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.handlers);
     }
 
     [Fact]
     public void FailingStageEndsTheLoadWithItsMessageAndCause() {
         var context = new MissingNativeCode(1);
         var error = context.Load();
-        Assert.Equal("d.ModuleLoadException", error.GetType().FullName);
+        Assert.Equal("CrtImplementationDetails.ModuleLoadException", error.GetType().FullName);
         Assert.Equal("The C++ module failed to load while attempting to initialize the default appdomain.\n", error.Message);
         Assert.Contains("EncodePointer", Assert.IsType<EntryPointNotFoundException>(error.InnerException).Message);
         // The count was undone: as the last module, the clean-up tore the C runtime down (_cexit).
@@ -66,7 +66,7 @@ public unsafe class ModuleTests {
     [Fact]
     public void FailingCleanUpKeepsBothExceptions() {
         var error = new MissingNativeCode(int.MaxValue).Load();
-        Assert.Equal("d.ModuleLoadExceptionHandlerException", error.GetType().FullName);
+        Assert.Equal("CrtImplementationDetails.ModuleLoadExceptionHandlerException", error.GetType().FullName);
         Assert.Contains("EncodePointer", error.InnerException.Message);
         var nested = (Exception)error.GetType().GetProperty("NestedException").GetValue(error);
         Assert.Contains("_cexit", nested.Message);
@@ -78,7 +78,7 @@ public unsafe class ModuleTests {
         AddExitEntry(ref Module1.__onexitend_m, &First);
         AddExitEntry(ref Module1.__onexitend_app_domain, &Second);
         AddExitEntry(ref Module1.__onexitend_app_domain, &Third);
-        d.ModuleUninitializer._ModuleUninitializer.Uninitialize(null, EventArgs.Empty);
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.Uninitialize(null, EventArgs.Empty);
         Module1.OnProcessExit(null, EventArgs.Empty);
         Assert.Equal(new[] { 3, 2, 1 }, Calls);
         Assert.Equal(0, Module1.LoadedModuleCount);
