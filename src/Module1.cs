@@ -359,7 +359,7 @@ internal partial class Module1 {
     [PrePrepareMethod()]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [SecurityCritical()]
-    internal static void OnProcessExit(object A_0, EventArgs A_1) {
+    internal static void OnProcessExit(object sender, EventArgs e) {
         // The exchange lets only the first caller through, so the exit callbacks run at most once
         // per load even if this handler fires again. Nothing runs unless ExitHooksRegistered is
         // nonzero.
@@ -442,12 +442,12 @@ internal partial class Module1 {
     }
     [DebuggerStepThrough()]
     [SecurityCritical()]
-    internal static unsafe NativeGCHandleSlot* SetLoadErrorMessage(NativeGCHandleSlot* slot, string t) {
+    internal static unsafe NativeGCHandleSlot* SetLoadErrorMessage(NativeGCHandleSlot* slot, string message) {
         // The same slot rule applies as in GetLoadErrorMessage. The new string replaces the
         // previous target of the handle.
         var value = new IntPtr((*((long*)(slot))));
         var handle = (System.Runtime.InteropServices.GCHandle)(value);
-        handle.Target = t;
+        handle.Target = message;
         return (slot);
     }
     [SecurityCritical()]
@@ -491,7 +491,7 @@ namespace vc.cppcli.attributes.e {
     /// </summary>
     [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
     internal class CppInlineNamespaceAttribute : Attribute {
-        public CppInlineNamespaceAttribute(string A_0) {
+        public CppInlineNamespaceAttribute(string name) {
         }
     }
 }
@@ -563,8 +563,8 @@ namespace MySQL.Grt.Db {
             GC.KeepAlive((object)this);
         }
         [HandleProcessCorruptedStateExceptions()]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
                 try {
                     ReleaseNativeEditor();
                 } finally {
@@ -580,7 +580,7 @@ namespace std {
     [NativeCppClass()]
     internal struct arj {
         [SpecialName()]
-        public static unsafe void CopyAssign(arj* A_0, arj* A_1) {
+        public static unsafe void CopyAssign(arj* dest, arj* source) {
         }
     }
 }
@@ -594,8 +594,8 @@ namespace MySQL.Grt.Db {
             GC.KeepAlive((object)this);
         }
         [HandleProcessCorruptedStateExceptions()]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
                 try {
                     ReleaseNativeEditor();
                 } finally {
@@ -611,8 +611,8 @@ namespace MySQL.Grt.Db {
             return ((MySQLRoutineGroupEditorBE*)(inner));
         }
         [HandleProcessCorruptedStateExceptions()]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
                 try {
                     ReleaseNativeEditor();
                 } finally {
@@ -638,8 +638,8 @@ namespace MySQL.Grt.Db {
             GC.KeepAlive((object)this);
         }
         [HandleProcessCorruptedStateExceptions()]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
                 try {
                     ReleaseNativeEditor();
                 } finally {
@@ -774,8 +774,8 @@ namespace MySQL.Grt.Db {
             GC.KeepAlive((object)this);
         }
         [HandleProcessCorruptedStateExceptions()]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
                 try {
                     ReleaseNativeEditor();
                 } finally {
@@ -795,8 +795,8 @@ namespace MySQL.Grt.Db {
             GC.KeepAlive((object)this);
         }
         [HandleProcessCorruptedStateExceptions()]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
                 try {
                     ReleaseNativeEditor();
                 } finally {
@@ -814,22 +814,22 @@ namespace std {
     internal struct exception_ptr {
         private long _Ptr;
         [SpecialName()]
-        public static unsafe void CopyAssign(exception_ptr* A_0, exception_ptr* A_1) {
+        public static unsafe void CopyAssign(exception_ptr* dest, exception_ptr* source) {
             // Nothing happens when the destination is null. The source is not checked.
-            if ((A_0 != null)) {
-                global::Module1.__ExceptionPtrCopy((void*)A_0, (void*)A_1);
+            if ((dest != null)) {
+                global::Module1.__ExceptionPtrCopy((void*)dest, (void*)source);
             }
         }
         [SpecialName()]
-        public static unsafe void DestroyValue(exception_ptr* A_0) {
-            global::Module1.__ExceptionPtrDestroy((void*)A_0);
+        public static unsafe void DestroyValue(exception_ptr* ptr) {
+            global::Module1.__ExceptionPtrDestroy((void*)ptr);
         }
     }
 }
 namespace vc.cppcli.attributes.m {
     [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
     internal class CppInlineNamespaceAttribute : Attribute {
-        public CppInlineNamespaceAttribute(string A_0) {
+        public CppInlineNamespaceAttribute(string name) {
         }
     }
 }

@@ -32,7 +32,7 @@ namespace MySQL.Grt.Db {
             Dispose(true);
             GC.SuppressFinalize(this);
         }
-        protected virtual void Dispose(bool A_0) {
+        protected virtual void Dispose(bool disposing) {
         }
         // The wrapper owns its native editor and releases it once.
         protected unsafe void ReleaseNativeEditor() {
