@@ -48,7 +48,7 @@ internal partial class Module1 {
     }
     [SecurityCritical]
     internal static unsafe void InitializeNativeModule(CrtImplementationDetails.LanguageSupport* languageSupport) {
-        FailDefaultAppDomainInit(languageSupport);
+        InitializeDefaultAppDomain(languageSupport);
         SetLoadErrorMessage((NativeGCHandleSlot*)languageSupport, "The C++ module failed to load during appdomain initialization.\n");
         _initatexit_app_domain();
         RegisterUnloadEvents(languageSupport);
@@ -56,10 +56,10 @@ internal partial class Module1 {
         ExitHooksRegistered = 1;
     }
     [SecurityCritical]
-    internal static void InitializeDefaultAppDomain() {
+    internal static void InitializeNativeAndPerProcess() {
         // The per-process part runs once until RunExitCallbacks clears its flags again. This
         // module has no native initializers, so native start-up only records that it is done.
-        if (IsNativeShutdownPending()) {
+        if (DefaultDomainNeedsInitialization()) {
             __scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
             NativeStartupComplete = true;
             CrtInitialized = true;

@@ -291,9 +291,10 @@ internal partial class Module1 {
     }
     [SecuritySafeCritical()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsNativeShutdownPending() {
-        // True when process exit is possible and not yet handled. Also true when a domain unload
-        // is possible, not yet handled, and native startup is back in the uninitialized state.
+    internal static bool DefaultDomainNeedsInitialization() {
+        // True when process exit is possible and its handling is not yet pending. Also true when a
+        // domain unload is possible, its handling is not yet pending, and native startup is back
+        // in the uninitialized state.
         var pending = (((CanExitProcess() && !ProcessExitPending) || (CanUnloadDomain() && !DomainUnloadPending && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)) ? 1 : 0);
         return ((byte)(pending)) != 0;
     }
@@ -323,11 +324,11 @@ internal partial class Module1 {
         UnloadProgress = default(CrtImplementationDetails.Progress);
     }
     [SecuritySafeCritical]
-    internal static unsafe void FailDefaultAppDomainInit(CrtImplementationDetails.LanguageSupport* languageSupport) {
+    internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* languageSupport) {
         // The message is set first, so a failure while setting up the default domain is reported
         // with it.
         SetLoadErrorMessage((NativeGCHandleSlot*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        InitializeDefaultAppDomain();
+        InitializeNativeAndPerProcess();
     }
     [SecurityCritical]
     [DebuggerStepThrough]
