@@ -63,40 +63,30 @@ internal partial class Module1 {
         (*((long*)(_Obj))) = (*((long*)(_Source)));
     }
     internal static unsafe std.ccg* ExchangeCcgPointer(std.ccg** _Val, void** _New_val) {
-        long _Old;
         // This is a plain read followed by a write, not an interlocked exchange. It returns the
         // value held before the write.
-        var _Tmp = (*((long*)(_Val)));
+        var _Old = (*((long*)(_Val)));
         (*((long*)(_Val))) = (*((long*)(_New_val)));
-        _Old = _Tmp;
         return ((std.ccg*)(_Old));
     }
     internal static unsafe std.ccf* ExchangeCcfPointer(std.ccf** _Val, void** _New_val) {
-        long _Old;
-        var _Tmp = (*((long*)(_Val)));
+        var _Old = (*((long*)(_Val)));
         (*((long*)(_Val))) = (*((long*)(_New_val)));
-        _Old = _Tmp;
         return ((std.ccf*)(_Old));
     }
     internal static unsafe std.cce* ExchangeCcePointer(std.cce** _Val, void** _New_val) {
-        long _Old;
-        var _Tmp = (*((long*)(_Val)));
+        var _Old = (*((long*)(_Val)));
         (*((long*)(_Val))) = (*((long*)(_New_val)));
-        _Old = _Tmp;
         return ((std.cce*)(_Old));
     }
     internal static unsafe std.ccd* ExchangeCcdPointer(std.ccd** _Val, void** _New_val) {
-        long _Old;
-        var _Tmp = (*((long*)(_Val)));
+        var _Old = (*((long*)(_Val)));
         (*((long*)(_Val))) = (*((long*)(_New_val)));
-        _Old = _Tmp;
         return ((std.ccd*)(_Old));
     }
     internal static unsafe std.ccc* ExchangeCccPointer(std.ccc** _Val, void** _New_val) {
-        long _Old;
-        var _Tmp = (*((long*)(_Val)));
+        var _Old = (*((long*)(_Val)));
         (*((long*)(_Val))) = (*((long*)(_New_val)));
-        _Old = _Tmp;
         return ((std.ccc*)(_Old));
     }
     internal static unsafe void* CbqToVoidPointer(std.cbq* _It) {
@@ -143,7 +133,7 @@ internal partial class Module1 {
         // turned back into a boxed GCHandle.
         if ((ExitHandlePointer != null)) {
             var value = new IntPtr(ExitHandlePointer);
-            return (ValueType)(System.Runtime.InteropServices.GCHandle.FromIntPtr(value));
+            return GCHandle.FromIntPtr(value);
         }
         return (null);
     }
@@ -166,7 +156,7 @@ internal partial class Module1 {
         // deepen it. Every call must be matched by one EndInitialization.
         if (!(HasExitHandle())) {
             SetExitHandleObject(new object());
-            InitializationDepth = (int)(0);
+            InitializationDepth = 0;
         }
         InitializationDepth++;
     }
@@ -231,18 +221,17 @@ internal partial class Module1 {
     [SecurityCritical()]
     [DebuggerStepThrough()]
     internal static unsafe int _initatexit_m() {
-        bool expected = true;
         int result = 0;
         // This returns 0 and leaves the list unallocated when no exit handle could be set up. The
         // app-domain variant below returns 1 either way.
-        if ((EnsureExitHandle() == expected)) {
+        if (EnsureExitHandle()) {
             // 256 bytes hold 32 entries of 8 bytes each, which matches the list size of 32 set
             // below. The list starts empty, which is why begin and end hold the same encoded
             // pointer.
             var _Tmp = Marshal.AllocHGlobal(256);
             __onexitbegin_m = ((delegate*<void>*)EncodePointer(_Tmp.ToPointer()));
             __onexitend_m = __onexitbegin_m;
-            __exit_list_size_m = ((ulong)(32ul));
+            __exit_list_size_m = 32;
             result = 1;
         }
         return (result);
@@ -250,12 +239,11 @@ internal partial class Module1 {
     [SecurityCritical()]
     [DebuggerStepThrough()]
     internal static unsafe int _initatexit_app_domain() {
-        bool expected = true;
-        if ((EnsureExitHandle() == expected)) {
+        if (EnsureExitHandle()) {
             var _Tmp = Marshal.AllocHGlobal(256);
             __onexitbegin_app_domain = ((delegate*<void>*)EncodePointer(_Tmp.ToPointer()));
             __onexitend_app_domain = __onexitbegin_app_domain;
-            __exit_list_size_app_domain = ((ulong)(32ul));
+            __exit_list_size_app_domain = 32;
         }
         return (1);
     }
@@ -286,8 +274,8 @@ internal partial class Module1 {
     }
     [SecuritySafeCritical()]
     internal static unsafe int KeepCookieAlive(void* cookie) {
-        GC.KeepAlive((object)(int.MaxValue));
-        return ((int)(0));
+        GC.KeepAlive(int.MaxValue);
+        return 0;
     }
     [SecuritySafeCritical()]
     [return: MarshalAs(UnmanagedType.U1)]
@@ -295,8 +283,7 @@ internal partial class Module1 {
         // True when process exit is possible and its handling is not yet pending. Also true when a
         // domain unload is possible, its handling is not yet pending, and native startup is back
         // in the uninitialized state.
-        var pending = (((CanExitProcess() && !ProcessExitPending) || (CanUnloadDomain() && !DomainUnloadPending && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)) ? 1 : 0);
-        return ((byte)(pending)) != 0;
+        return (CanExitProcess() && !ProcessExitPending) || (CanUnloadDomain() && !DomainUnloadPending && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsNativeStartupComplete() {
@@ -306,7 +293,7 @@ internal partial class Module1 {
         ExitHooksRegistered = 0;
     }
     internal static void ClearExitInProgress() {
-        ExitInProgressFlag = (int)(0);
+        ExitInProgressFlag = 0;
     }
     internal static void ClearIsInitialized() {
         IsInitialized = false;
@@ -355,7 +342,7 @@ internal partial class Module1 {
             CrtInitialized = false;
         }
         DomainUnloadPending = false;
-        return ((int)(0));
+        return 0;
     }
     [PrePrepareMethod()]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -430,7 +417,7 @@ internal partial class Module1 {
             if (counted) {
                 HandleUnloadFailure(languageSupport, null);
             }
-            ThrowModuleLoadFailure(GetLoadErrorMessage((NativeGCHandleSlot*)languageSupport), (System.Exception)null);
+            ThrowModuleLoadFailure(GetLoadErrorMessage((NativeGCHandleSlot*)languageSupport), null);
         }
     }
     [SecuritySafeCritical()]
@@ -466,8 +453,7 @@ internal partial class Module1 {
     internal static unsafe NativeGCHandleSlot* AllocGCHandle(NativeGCHandleSlot* slot) {
         // The handle starts with a null target, and SetLoadErrorMessage fills it in later.
         var value = GCHandle.Alloc(null);
-        var _Tmp = (IntPtr)(value);
-        (*((long*)(slot))) = (long)_Tmp.ToPointer();
+        (*((long*)(slot))) = (long)(IntPtr)value;
         return (slot);
     }
     [DebuggerStepThrough()]
@@ -478,10 +464,9 @@ internal partial class Module1 {
     [DebuggerStepThrough()]
     [SecurityCritical()]
     internal static unsafe delegate*<void*> ResolveMethodPointer(delegate*<void*> methodToken) {
-        IntPtr functionPointer;
         // The token is carried in the function pointer value itself. It is truncated to int before
         // being resolved against this module, so only metadata tokens fit.
-        functionPointer = GetThisModuleHandle().ResolveMethodHandle(((int)((nint)methodToken))).GetFunctionPointer();
+        var functionPointer = GetThisModuleHandle().ResolveMethodHandle(((int)((nint)methodToken))).GetFunctionPointer();
         return (delegate*<void*>)(functionPointer.ToPointer());
     }
 }
@@ -499,7 +484,7 @@ namespace vc.cppcli.attributes.e {
 namespace MySQL.Grt.Db {
     public partial class MySQLRelationshipEditorWrapper : BaseEditorWrapper {
         public unsafe RelationshipEditorBE* get_unmanaged_object() {
-            return unchecked((RelationshipEditorBE*)(inner));
+            return ((RelationshipEditorBE*)(inner));
         }
         public unsafe void set_left_mandatory([MarshalAs(UnmanagedType.U1)] bool flag) {
             global::Module1.RelationshipEditorWrapper_set_left_mandatory(get_unmanaged_object(), flag);
@@ -702,8 +687,7 @@ namespace MySQL.Grt.Db {
         public unsafe MySQLTableColumnsListWrapper(MySQLTableColumnsListBE* inner) : base(inner) {
         }
         public unsafe MySQLTableColumnsListBE* get_unmanaged_object() {
-            // The cast selects the inner field inherited from ListModelWrapper.
-            return ((MySQLTableColumnsListBE*)(((ListModelWrapper)this).inner));
+            return ((MySQLTableColumnsListBE*)(inner));
         }
     }
     public partial class MySQLTableEditorWrapper : TableEditorWrapper {
@@ -818,12 +802,12 @@ namespace std {
         public static unsafe void CopyAssign(exception_ptr* dest, exception_ptr* source) {
             // Nothing happens when the destination is null. The source is not checked.
             if ((dest != null)) {
-                global::Module1.__ExceptionPtrCopy((void*)dest, (void*)source);
+                global::Module1.__ExceptionPtrCopy(dest, source);
             }
         }
         [SpecialName()]
         public static unsafe void DestroyValue(exception_ptr* ptr) {
-            global::Module1.__ExceptionPtrDestroy((void*)ptr);
+            global::Module1.__ExceptionPtrDestroy(ptr);
         }
     }
 }
