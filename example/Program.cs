@@ -1,4 +1,4 @@
-// The host's part: native back ends from the stand-in, wrapped by the library, each editor job called.
+// The host's part: native back ends from the stand-in, wrapped by the library, and each editor's calls made.
 using System;
 using MySQL.Grt.Db;
 

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Security;
-using MySQL.Grt.Db;
 
 internal partial class Module1 {
     // The host application's native code, which serves the editor back ends and the C/C++
