@@ -105,12 +105,7 @@ internal partial class Module1 {
     }
     [SecurityCritical]
     internal static unsafe void StoreExitHandleObject(object value) {
-        if (ExitHandlePointer == null) {
-            ExitHandlePointer = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
-        } else {
-            var handle = (GCHandle)GetExitHandleObject();
-            handle.Target = value;
-        }
+        ExitHandlePointer = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
     }
     [SecurityCritical]
     internal static object GetExitLockObject() {
